@@ -52,7 +52,7 @@ namespace AutoCADProductSelection
             // overlap, so the order of the dictionary does not matter for these keys.
             foreach(string key in UpgradeConfig.FolderMapping.Keys)
             {
-                if (product.RegistryPath.Contains(key))
+                if (product.RegistryPath.IndexOf(key, StringComparison.OrdinalIgnoreCase) >= 0)
                 {
                     return Path.Combine(install, UpgradeConfig.FolderMapping[key], fileName);
                 }
@@ -67,7 +67,7 @@ namespace AutoCADProductSelection
             string install = GetInstallFolder();
             foreach (string key in UpgradeConfig.FolderMapping.Keys)
             {
-                if (product.RegistryPath.Contains(key))
+                if (product.RegistryPath.IndexOf(key, StringComparison.OrdinalIgnoreCase) >= 0)
                 {
                     // Every version shares the same bin folder. The loop only checks that the
                     // product's version is one the dictionaries know.

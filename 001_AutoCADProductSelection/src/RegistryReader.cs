@@ -115,7 +115,7 @@ namespace AutoCADProductSelection
             // For example, "...\R22.0\ACAD-1001:409" gives the last part "ACAD-1001:409".
             int lastIndex = key.Name.LastIndexOf('\\')+1;
             string lastPart = key.Name.Substring(lastIndex, key.Name.Length - lastIndex);
-            if (lastPart.StartsWith("ACAD") && lastPart.Contains(":") && key.GetValueNames().Contains("ProductName"))
+            if (lastPart.StartsWith("ACAD", StringComparison.OrdinalIgnoreCase) && lastPart.Contains(":") && key.GetValueNames().Contains("ProductName"))
             {
                 return true;
             }

@@ -56,7 +56,7 @@ namespace AutoCADProductSelection
         {
             foreach(string key in UpgradeConfig.ArxMapping.Keys)
             {
-                if (productRegistryPath.Contains(key))
+                if (productRegistryPath.IndexOf(key, StringComparison.OrdinalIgnoreCase) >= 0)
                 {
                     return UpgradeConfig.ArxMapping[key];
                 }

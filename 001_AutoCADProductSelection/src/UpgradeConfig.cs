@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace AutoCADProductSelection
@@ -10,7 +11,7 @@ namespace AutoCADProductSelection
         /// listed here are offered at all. Each one maps to the loader file that is registered for
         /// it.
         /// </summary>
-        public static readonly Dictionary<string, string> ArxMapping = new Dictionary<string, string>()
+        public static readonly Dictionary<string, string> ArxMapping = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
         {
             {"R19.0", "AlviFen 2013.arx"},
             {"R19.1", "AlviFen 2013.arx"},
@@ -24,7 +25,7 @@ namespace AutoCADProductSelection
         /// This needs the same keys as ArxMapping. A version that is present only in ArxMapping is
         /// listed but makes the file copy fail.
         /// </summary>
-        public static readonly Dictionary<string, string> FolderMapping = new Dictionary<string, string>()
+        public static readonly Dictionary<string, string> FolderMapping = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
         {
             {"R19.0",@"bin\2013"},
             {"R19.1",@"bin\2013"},
