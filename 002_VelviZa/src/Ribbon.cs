@@ -254,9 +254,8 @@ namespace VelviZa
                 button.CommandHandler = new AdskCommandHandler();
                 hfPanels.Items.Add(button);
 
-                // Unlike the other contextual panels, this one does not set IsActive on the tab,
-                // so selecting a post pair does not switch to the custom tab.
                 activeTab = ribCntrl.ActiveTab;
+                hftab.IsActive = true;
             }
         }
 
@@ -636,8 +635,7 @@ namespace VelviZa
             RibbonButton HFimp = new RibbonButton();
             RibbonToolTip tooltip8 = new RibbonToolTip();
             tooltip8.Command = "HFIMP";
-            // This tooltip title says export while the button runs the import command.
-            tooltip8.Title = "Access export";
+            tooltip8.Title = "Access import";
             tooltip8.Content = "AlviFen elemek újjáépítése Microsoft Access adatbázis alapján";
             HFimp.ToolTip = tooltip8;
             HFimp.Text = "Import";
