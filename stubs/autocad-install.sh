@@ -11,7 +11,7 @@ dir=$(cd "$1" && pwd)
 # parts outside this project, so they are placeholders.
 mkdir -p "$dir/AlviFen/bin/2013" "$dir/AlviFen/bin/2018" "$dir/AutoCAD 2018/Support" "$dir/AutoCAD 2014/Support"
 root=$(cd "$(dirname "$0")/.." && pwd)
-dotnet build "$root/002_VelviZa/VelviZa.csproj" --nologo -v q -clp:NoSummary >&2
+dotnet build "$root/002_VelviZa/VelviZa.csproj" --nologo -v q >&2
 for f in bin/2013/VelviZa.dll bin/2018/VelviZa.dll; do
   cp "$root/002_VelviZa/bin/Debug/net48/VelviZa.dll" "$dir/AlviFen/$f"
 done
