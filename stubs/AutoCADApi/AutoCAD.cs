@@ -21,7 +21,7 @@ namespace Autodesk.AutoCAD.Runtime
 
 namespace Autodesk.AutoCAD.DatabaseServices
 {
-    public enum OpenMode { ForRead, ForWrite, ForNotify }
+    public enum OpenMode { ForRead }
 
     public struct ObjectId
     {
@@ -65,7 +65,7 @@ namespace Autodesk.AutoCAD.EditorInput
 {
     using Autodesk.AutoCAD.DatabaseServices;
 
-    public enum PromptStatus { None, OK, Cancel, Error }
+    public enum PromptStatus { None, OK }
 
     public class SelectedObject
     {
