@@ -36,10 +36,12 @@ namespace AutoCADProductSelection
                     // This cannot be null because IsSupportedAutoCADProductKey already required a
                     // ProductName value.
                     string productName = productKey.GetValue("ProductName").ToString();
-                    // The subkey opened only to test whether it exists is never disposed.
-                    bool foundAlviFenKey = productKey.OpenSubKey(@"Applications\AlviFen") != null;
+                    var alvifenKey = productKey.OpenSubKey(@"Applications\AlviFen");
+                    bool foundAlviFenKey = alvifenKey != null;
+                    alvifenKey?.Dispose();
                     Product product = new Product(keyName, productName, foundAlviFenKey);
                     products.Add(product);
+                    productKey.Dispose();
                 }
 
 
@@ -57,6 +59,7 @@ namespace AutoCADProductSelection
             {
                 var productKeys = GetSupportedAutoCADProductKeys(versionKey);
                 products.AddRange(productKeys);
+                versionKey.Dispose();
             }
 
             return products;
@@ -70,7 +73,7 @@ namespace AutoCADProductSelection
             {
                if(IsSupportedAutoCADVersionKeyName(keyName))
                 {
-                    // The version and product keys opened here are never disposed.
+                    // GetProductKeys disposes the version keys opened here once it has read them.
                     var refKey = _baseKey.OpenSubKey(keyName);
                     refKeys.Add(refKey);
                 }
@@ -98,6 +101,10 @@ namespace AutoCADProductSelection
                 if (IsSupportedAutoCADProductKey(key))
                 {
                     supported.Add(key);
+                }
+                else
+                {
+                    key.Dispose();
                 }
             }
 

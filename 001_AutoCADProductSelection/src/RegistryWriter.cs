@@ -33,8 +33,8 @@ namespace AutoCADProductSelection
         private void AddAlviFenKey(string productRegistryPath)
         {
             using (var key = Registry.LocalMachine.OpenSubKey(productRegistryPath, true))
+            using (var alvifenKey = key.CreateSubKey(@"Applications\AlviFen"))
             {
-                var alvifenKey = key.CreateSubKey(@"Applications\AlviFen");
                 alvifenKey.SetValue("DESCRIPTION", "AlviFen", RegistryValueKind.String);
                 // 2 is the LOADCTRLS value written for every product.
                 alvifenKey.SetValue("LOADCTRLS", 2, RegistryValueKind.DWord);
