@@ -48,8 +48,7 @@ namespace VelviZa
         //Rajz bezárásakor a rajz eltávolítása a listából
         private void DocumentManager_DocumentToBeDestroyed(object sender, DocumentCollectionEventArgs e)
         {
-            // This only removes one entry for the closing document from the list. The event
-            // subscriptions themselves are not detached here.
+            e.Document.ImpliedSelectionChanged -= new EventHandler(Document_ImpliedSelectionChanged);
             docList.Remove(e.Document);
         }
 
@@ -59,9 +58,10 @@ namespace VelviZa
             //eseménykezelő hozzáadása
             try
             {
-                // Every activation adds another subscription and another list entry for the active
-                // document. Exceptions from subscribing, for example when there is no active
+                // The handler is detached first, so a document activated again keeps one
+                // subscription. Exceptions from subscribing, for example when there is no active
                 // document, are ignored.
+                Application.DocumentManager.MdiActiveDocument.ImpliedSelectionChanged -= new EventHandler(Document_ImpliedSelectionChanged);
                 Application.DocumentManager.MdiActiveDocument.ImpliedSelectionChanged += new EventHandler(Document_ImpliedSelectionChanged);
             }
             catch (System.Exception) { }    //kezeletlen kivételek elvetése
@@ -70,7 +70,10 @@ namespace VelviZa
             try
             {
                 // Failures adding to the list are shown to the user instead of being ignored.
-                docList.Add(Application.DocumentManager.MdiActiveDocument);
+                if (!docList.Contains(Application.DocumentManager.MdiActiveDocument))
+                {
+                    docList.Add(Application.DocumentManager.MdiActiveDocument);
+                }
             }
             catch (System.Exception e1) { System.Windows.Forms.MessageBox.Show(e1.ToString()); }
         }
@@ -106,8 +109,8 @@ namespace VelviZa
                 //ellenőrzi hogy mit jelöltünk ki
                 SelectionSet set = result.Value;
                 // The properties panel only makes sense for a single object. With zero or several
-                // selected, all contextual panels are removed. With one object of any other class,
-                // nothing is added or removed, so an already open panel stays.
+                // selected, all contextual panels are removed. With one object, the panels are
+                // cleared and only its own class's panel, if it has one, is added.
                 if (set.Count == 1) //csak 1 elem legyen kijelölve egyszerre
                 {
                     ObjectId id = set[0].ObjectId;
@@ -122,6 +125,7 @@ namespace VelviZa
                             //Open objects within the outer transaction
                             DBObject obj = tm.GetObject(id, OpenMode.ForRead, true);
                             string rxname = obj.GetRXClass().Name;
+                            ClearContextualPanels();
 
                             // Custom entities are recognised by the exact runtime class name
                             // string. A renamed or new entity class gets no panel unless its name
@@ -828,6 +832,7 @@ namespace VelviZa
             // The GDI+ bitmap is re-encoded as PNG so that WPF can decode it and the ribbon can
             // use it as an ImageSource.
             bitmap.Save(memStream, System.Drawing.Imaging.ImageFormat.Png);
+            bitmap.Dispose();
 
             System.Windows.Media.Imaging.BitmapImage bi = new System.Windows.Media.Imaging.BitmapImage();
 
