@@ -214,8 +214,7 @@ namespace VelviZa
             foreach (Autodesk.Windows.RibbonPanel ribi in hftab.Panels)
             {
                 // The panel is found by its title, so this string must stay identical to the title
-                // set on the new panel source below. Otherwise the panel is added again on every
-                // selection.
+                // set on the new panel source below.
                 if (ribi.Source.Title.Equals("Portál / konzol tulajdonságai"))
                 {
                     isButtonAdded = true;
@@ -273,8 +272,7 @@ namespace VelviZa
 
             foreach (Autodesk.Windows.RibbonPanel ribi in hftab.Panels)
             {
-                // This must match the title assigned to the panel source below, or duplicate
-                // panels appear.
+                // This must match the title assigned to the panel source below.
                 if (ribi.Source.Title.Equals("Jelzőoszlop tulajdonságai"))
                 {
                     isButtonAdded = true;
@@ -327,8 +325,7 @@ namespace VelviZa
 
             foreach (Autodesk.Windows.RibbonPanel ribi in hftab.Panels)
             {
-                // This must match the title assigned to the panel source below, or duplicate
-                // panels appear.
+                // This must match the title assigned to the panel source below.
                 if (ribi.Source.Title.Equals("Gyalogátkelőhely tulajdonságai"))
                 {
                     isButtonAdded = true;
@@ -428,8 +425,7 @@ namespace VelviZa
 
             foreach (Autodesk.Windows.RibbonPanel ribi in hftab.Panels)
             {
-                // This must match the title assigned to the panel source below, or duplicate
-                // panels appear.
+                // This must match the title assigned to the panel source below.
                 if (ribi.Source.Title.Equals("Burkolati jel tulajdonságai"))
                 {
                     isButtonAdded = true;
