@@ -11,9 +11,9 @@ dir=$(cd "$1" && pwd)
 # parts outside this project, so they are placeholders.
 mkdir -p "$dir/AlviFen/bin/2013" "$dir/AlviFen/bin/2018" "$dir/AutoCAD 2018/Support" "$dir/AutoCAD 2014/Support"
 root=$(cd "$(dirname "$0")/.." && pwd)
-dotnet build "$root/002_VelviZa/VelviZa.csproj" --nologo -v q >&2
+dotnet build "$root/VelviZa/VelviZa.csproj" --nologo -v q >&2
 for f in bin/2013/VelviZa.dll bin/2018/VelviZa.dll; do
-  cp "$root/002_VelviZa/bin/Debug/net48/VelviZa.dll" "$dir/AlviFen/$f"
+  cp "$root/VelviZa/bin/Debug/net48/VelviZa.dll" "$dir/AlviFen/$f"
 done
 for f in bin/ObleRix.AlviFen.Resources.x64.dll bin/ObleRix.AlviFen.ResourcesMgd.x64.dll bin/sntlconfig.xml bin/SecureUpdate.dll; do
   echo "placeholder for $f" > "$dir/AlviFen/$f"
