@@ -13,9 +13,9 @@ namespace AutoCADProductSelection
         {
 
             var products = new List<Product>();
-            // The key is also stored in a field so the helper methods can reach it. It is disposed
-            // at the end of this block and must not be used after it.
-            using (var baseKey = _baseKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Autodesk\AutoCAD"))
+            // The key is stored in a field so the helper methods can reach it. It is disposed at
+            // the end of this block and must not be used after it.
+            using (_baseKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Autodesk\AutoCAD"))
             {
                 if (_baseKey == null)
                 {
