@@ -24,26 +24,26 @@ namespace VelviZa
         public void Execute(object parameter)
         {
             // The cast throws for non-RibbonButton parameters; null passes through and is skipped.
-            Autodesk.Windows.RibbonButton c = (Autodesk.Windows.RibbonButton)parameter;
-            if (c != null)
+            Autodesk.Windows.RibbonButton button = (Autodesk.Windows.RibbonButton)parameter;
+            if (button != null)
             {
-                if (c.CommandParameter.ToString().Equals("HFT "))
+                if (button.CommandParameter.ToString().Equals("HFT "))
                 {
-                    AcAp.DocumentManager.MdiActiveDocument.SendStringToExecute(c.CommandParameter.ToString(), true, false, true);
+                    AcAp.DocumentManager.MdiActiveDocument.SendStringToExecute(button.CommandParameter.ToString(), true, false, true);
                 }
-                else if (c.CommandParameter.ToString().Equals("HFTS "))
+                else if (button.CommandParameter.ToString().Equals("HFTS "))
                 {
-                    AcAp.DocumentManager.MdiActiveDocument.SendStringToExecute(c.CommandParameter.ToString(), true, false, true);
+                    AcAp.DocumentManager.MdiActiveDocument.SendStringToExecute(button.CommandParameter.ToString(), true, false, true);
                 }
-                else if (c.CommandParameter.ToString().Equals("HFTF "))
+                else if (button.CommandParameter.ToString().Equals("HFTF "))
                 {
-                    AcAp.DocumentManager.MdiActiveDocument.SendStringToExecute(c.CommandParameter.ToString(), true, false, true);
+                    AcAp.DocumentManager.MdiActiveDocument.SendStringToExecute(button.CommandParameter.ToString(), true, false, true);
                 }
                 else
                 {
                     // Activates the document and echoes the command. A trailing space in the text
                     // acts as Enter.
-                    AcAp.DocumentManager.MdiActiveDocument.SendStringToExecute(c.CommandParameter.ToString(), true, false, true);
+                    AcAp.DocumentManager.MdiActiveDocument.SendStringToExecute(button.CommandParameter.ToString(), true, false, true);
                 }
             }
         }
