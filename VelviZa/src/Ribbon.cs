@@ -41,8 +41,8 @@ namespace VelviZa
             // switched to later are subscribed in DocumentManager_DocumentActivated.
             Application.DocumentManager.MdiActiveDocument.ImpliedSelectionChanged += new EventHandler(Document_ImpliedSelectionChanged);  //adott rajz követése a kijelölés figyelésével
             docList.Add(Application.DocumentManager.MdiActiveDocument);     //a rajz listához adása
-            Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.DocumentActivated += DocumentManager_DocumentActivated;  //többszörös rajzok kezelése
-            Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.DocumentToBeDestroyed += DocumentManager_DocumentToBeDestroyed;  //rajz bezárása
+            Application.DocumentManager.DocumentActivated += DocumentManager_DocumentActivated;  //többszörös rajzok kezelése
+            Application.DocumentManager.DocumentToBeDestroyed += DocumentManager_DocumentToBeDestroyed;  //rajz bezárása
         }
 
         //Rajz bezárásakor a rajz eltávolítása a listából
