@@ -677,43 +677,43 @@ namespace VelviZa
             ribTab.Panels.Add(panel5);
 
             //Beállítások gomb létrehozása
-            RibbonButton HFszuro = new RibbonButton();
+            RibbonButton HFsetup = new RibbonButton();
             RibbonToolTip tooltip16 = new RibbonToolTip();
             tooltip16.Command = "HFB";
             tooltip16.Title = "Beállítások";
             tooltip16.Content = "AlviFen elemek beállításainak megadása";
-            HFszuro.Text = "Beállítások";
-            HFszuro.CommandParameter = "HFB ";
-            HFszuro.ToolTip = tooltip16;
-            HFszuro.ShowText = true;
-            HFszuro.ShowImage = true;
-            HFszuro.Size = RibbonItemSize.Large;
-            HFszuro.LargeImage = LoadImage("hf_setup_32x32_png");
-            HFszuro.Orientation = System.Windows.Controls.Orientation.Vertical;
-            HFszuro.CommandHandler = new AdskCommandHandler();
+            HFsetup.Text = "Beállítások";
+            HFsetup.CommandParameter = "HFB ";
+            HFsetup.ToolTip = tooltip16;
+            HFsetup.ShowText = true;
+            HFsetup.ShowImage = true;
+            HFsetup.Size = RibbonItemSize.Large;
+            HFsetup.LargeImage = LoadImage("hf_setup_32x32_png");
+            HFsetup.Orientation = System.Windows.Controls.Orientation.Vertical;
+            HFsetup.CommandHandler = new AdskCommandHandler();
 
-            panel4.Items.Add(HFszuro);
+            panel4.Items.Add(HFsetup);
 
             RibbonRowPanel rowPanel3 = new RibbonRowPanel();
             panel4.Items.Add(rowPanel3);
 
             //Táblasorrend ellenőrzés gomb létrehozása
-            RibbonButton HFEllenorzesKGyalog = new RibbonButton();
+            RibbonButton HFellenorzes = new RibbonButton();
             RibbonToolTip tooltip19 = new RibbonToolTip();
             tooltip19.Command = "HFELL";
             tooltip19.Title = "Táblasorrend ellenőrzése";
             tooltip19.Content = "Szabványos táblasorrend ellenőrzése a rajzon található AlviFen elemeken";
-            HFEllenorzesKGyalog.ToolTip = tooltip19;
-            HFEllenorzesKGyalog.Text = "Táblasorrend";
-            HFEllenorzesKGyalog.CommandParameter = "HFELL ";
-            HFEllenorzesKGyalog.ShowText = true;
-            HFEllenorzesKGyalog.ShowImage = true;
-            HFEllenorzesKGyalog.Size = RibbonItemSize.Standard;
-            HFEllenorzesKGyalog.Image = LoadImage("hf_ell_png");
-            HFEllenorzesKGyalog.Orientation = System.Windows.Controls.Orientation.Horizontal;
-            HFEllenorzesKGyalog.CommandHandler = new AdskCommandHandler();
+            HFellenorzes.ToolTip = tooltip19;
+            HFellenorzes.Text = "Táblasorrend";
+            HFellenorzes.CommandParameter = "HFELL ";
+            HFellenorzes.ShowText = true;
+            HFellenorzes.ShowImage = true;
+            HFellenorzes.Size = RibbonItemSize.Standard;
+            HFellenorzes.Image = LoadImage("hf_ell_png");
+            HFellenorzes.Orientation = System.Windows.Controls.Orientation.Horizontal;
+            HFellenorzes.CommandHandler = new AdskCommandHandler();
 
-            rowPanel3.Items.Add(HFEllenorzesKGyalog);
+            rowPanel3.Items.Add(HFellenorzes);
             rowPanel3.Items.Add(new RibbonRowBreak());
 
             //Súgó gomb létrehozása
