@@ -488,12 +488,12 @@ namespace VelviZa
         //Ribbon feltöltése
         private void AddContent(RibbonTab ribTab)
         {
-            RibbonPanelSource panel1 = new RibbonPanelSource();
-            panel1.Title = "Új elemek felvitele";
-            RibbonPanel panel = new RibbonPanel();
-            panel.Source = panel1;
+            RibbonPanelSource newElementsSource = new RibbonPanelSource();
+            newElementsSource.Title = "Új elemek felvitele";
+            RibbonPanel newElementsPanel = new RibbonPanel();
+            newElementsPanel.Source = newElementsSource;
             
-            ribTab.Panels.Add(panel);
+            ribTab.Panels.Add(newElementsPanel);
 
             //Jelzőoszlop gomb létrehozása
             RibbonButton HFoszlop = new RibbonButton();
@@ -513,12 +513,12 @@ namespace VelviZa
             HFoszlop.Orientation = System.Windows.Controls.Orientation.Vertical;
             HFoszlop.CommandHandler = new AdskCommandHandler();
 
-            panel1.Items.Add(HFoszlop);
+            newElementsSource.Items.Add(HFoszlop);
 
             // The row panel stacks the standard-size buttons. Each RibbonRowBreak starts a new
             // row, so three buttons form three rows beside the large one.
             RibbonRowPanel rowPanel1 = new RibbonRowPanel();
-            panel1.Items.Add(rowPanel1);
+            newElementsSource.Items.Add(rowPanel1);
 
             //Portál gomb létrehozása
             RibbonButton HFportal = new RibbonButton();
@@ -578,12 +578,12 @@ namespace VelviZa
 
             rowPanel1.Items.Add(HFzebra);
 
-            RibbonPanelSource panel6 = new RibbonPanelSource();
-            panel6.Title = "Állapotváltás";
-            RibbonPanel panelAstate = new RibbonPanel();
-            panelAstate.Source = panel6;
+            RibbonPanelSource stateSource = new RibbonPanelSource();
+            stateSource.Title = "Állapotváltás";
+            RibbonPanel statePanel = new RibbonPanel();
+            statePanel.Source = stateSource;
 
-            ribTab.Panels.Add(panelAstate);
+            ribTab.Panels.Add(statePanel);
 
             RibbonButton HFstate = new RibbonButton();
             RibbonToolTip tooltip18 = new RibbonToolTip();
@@ -600,18 +600,18 @@ namespace VelviZa
             HFstate.Orientation = System.Windows.Controls.Orientation.Vertical;
             HFstate.CommandHandler = new AdskCommandHandler();
 
-            panel6.Items.Add(HFstate);
+            stateSource.Items.Add(HFstate);
         
             //ExcelExport gomb létrehozása
-            RibbonPanelSource panel2 = new RibbonPanelSource();
-            panel2.Title = "Export / Import";
-            RibbonPanel panel3 = new RibbonPanel();
-            panel3.Source = panel2;
+            RibbonPanelSource exportImportSource = new RibbonPanelSource();
+            exportImportSource.Title = "Export / Import";
+            RibbonPanel exportImportPanel = new RibbonPanel();
+            exportImportPanel.Source = exportImportSource;
 
-            ribTab.Panels.Add(panel3);
+            ribTab.Panels.Add(exportImportPanel);
 
             RibbonRowPanel rowPanel2 = new RibbonRowPanel();
-            panel2.Items.Add(rowPanel2);
+            exportImportSource.Items.Add(rowPanel2);
 
             RibbonButton HFexp = new RibbonButton();
             RibbonToolTip tooltip7 = new RibbonToolTip();
@@ -669,12 +669,12 @@ namespace VelviZa
             rowPanel2.Items.Add(HFq);
 
             //Beállítások panel létrehozása
-            RibbonPanelSource panel4 = new RibbonPanelSource();
-            panel4.Title = "Beállítások";
-            RibbonPanel panel5 = new RibbonPanel();
-            panel5.Source = panel4;
+            RibbonPanelSource settingsSource = new RibbonPanelSource();
+            settingsSource.Title = "Beállítások";
+            RibbonPanel settingsPanel = new RibbonPanel();
+            settingsPanel.Source = settingsSource;
 
-            ribTab.Panels.Add(panel5);
+            ribTab.Panels.Add(settingsPanel);
 
             //Beállítások gomb létrehozása
             RibbonButton HFsetup = new RibbonButton();
@@ -692,10 +692,10 @@ namespace VelviZa
             HFsetup.Orientation = System.Windows.Controls.Orientation.Vertical;
             HFsetup.CommandHandler = new AdskCommandHandler();
 
-            panel4.Items.Add(HFsetup);
+            settingsSource.Items.Add(HFsetup);
 
             RibbonRowPanel rowPanel3 = new RibbonRowPanel();
-            panel4.Items.Add(rowPanel3);
+            settingsSource.Items.Add(rowPanel3);
 
             //Táblasorrend ellenőrzés gomb létrehozása
             RibbonButton HFellenorzes = new RibbonButton();
