@@ -226,17 +226,17 @@ namespace VelviZa
                 RibbonPanelSource hfPanels = new RibbonPanelSource();
                 hfPanels.Title = "Portál / konzol tulajdonságai";
 
-                RibbonPanel hfPost = new RibbonPanel();
-                SetCustomBackgroundColor(hfPost, uglygreen);
-                hfPost.Source = hfPanels;
+                RibbonPanel contextualPanel = new RibbonPanel();
+                SetCustomBackgroundColor(contextualPanel, uglygreen);
+                contextualPanel.Source = hfPanels;
                 // The animation mode is set for the pair, crosswalk and block panels, but not for
                 // the single post panel.
-                hfPost.AnimationMode = Autodesk.Internal.Windows.RibbonPanelAnimationMode.ClearPanel;
-                hftab.Panels.Add(hfPost);
+                contextualPanel.AnimationMode = Autodesk.Internal.Windows.RibbonPanelAnimationMode.ClearPanel;
+                hftab.Panels.Add(contextualPanel);
 
                 // The panel reference is kept so that ClearContextualPanels can remove it when the
                 // selection changes.
-                contextualPostPairPanel = hfPost;
+                contextualPostPairPanel = contextualPanel;
 
                 RibbonButton button = new RibbonButton();
                 RibbonToolTip tooltip = new RibbonToolTip();
@@ -284,12 +284,12 @@ namespace VelviZa
                 RibbonPanelSource hfPanels = new RibbonPanelSource();
                 hfPanels.Title = "Jelzőoszlop tulajdonságai";
 
-                RibbonPanel hfPost = new RibbonPanel();
-                SetCustomBackgroundColor(hfPost, uglygreen);
-                hfPost.Source = hfPanels;
-                hftab.Panels.Add(hfPost);
+                RibbonPanel contextualPanel = new RibbonPanel();
+                SetCustomBackgroundColor(contextualPanel, uglygreen);
+                contextualPanel.Source = hfPanels;
+                hftab.Panels.Add(contextualPanel);
 
-                contextualPostPanel = hfPost;
+                contextualPostPanel = contextualPanel;
 
                 //jelző oszlop kiválasztása
                 RibbonButton button = new RibbonButton();
@@ -337,13 +337,13 @@ namespace VelviZa
                 RibbonPanelSource hfPanels = new RibbonPanelSource();
                 hfPanels.Title = "Gyalogátkelőhely tulajdonságai";
 
-                RibbonPanel hfCurve = new RibbonPanel();
-                SetCustomBackgroundColor(hfCurve, uglygreen);
-                hfCurve.Source = hfPanels;
-                hfCurve.AnimationMode = Autodesk.Internal.Windows.RibbonPanelAnimationMode.ClearPanel;
-                hftab.Panels.Add(hfCurve);
+                RibbonPanel contextualPanel = new RibbonPanel();
+                SetCustomBackgroundColor(contextualPanel, uglygreen);
+                contextualPanel.Source = hfPanels;
+                contextualPanel.AnimationMode = Autodesk.Internal.Windows.RibbonPanelAnimationMode.ClearPanel;
+                hftab.Panels.Add(contextualPanel);
 
-                contextualCrossWalkPanel = hfCurve;
+                contextualCrossWalkPanel = contextualPanel;
 
                 RibbonToolTip tooltip2 = new RibbonToolTip();
                 tooltip2.Title = "Tulajdonságok";
@@ -437,13 +437,13 @@ namespace VelviZa
                 RibbonPanelSource hfPanels = new RibbonPanelSource();
                 hfPanels.Title = "Burkolati jel tulajdonságai";
 
-                RibbonPanel hfPost = new RibbonPanel();
-                SetCustomBackgroundColor(hfPost, uglygreen);
-                hfPost.Source = hfPanels;
-                hfPost.AnimationMode = Autodesk.Internal.Windows.RibbonPanelAnimationMode.ClearPanel;
-                hftab.Panels.Add(hfPost);
+                RibbonPanel contextualPanel = new RibbonPanel();
+                SetCustomBackgroundColor(contextualPanel, uglygreen);
+                contextualPanel.Source = hfPanels;
+                contextualPanel.AnimationMode = Autodesk.Internal.Windows.RibbonPanelAnimationMode.ClearPanel;
+                hftab.Panels.Add(contextualPanel);
 
-                contextualBlockPanel = hfPost;
+                contextualBlockPanel = contextualPanel;
 
                 //burkolati jel tulajdonságai gomb
                 RibbonButton button = new RibbonButton();
